@@ -1,0 +1,26 @@
+using System.Collections.Generic;
+using Xunit;
+
+namespace QuariVik
+{
+    /// <summary>
+    /// One test a job, through the shipped config file
+    /// </summary>
+    public class ApplicationTests
+    {
+        [Fact]
+        public void MainFormShowsConfiguredTextsAndUsers()
+        {
+            ConfigurationLoader.LoadApplicationStrings();
+            List<UserDetails> users = ConfigurationLoader.LoadApplicationUsers();
+
+            Assert.Equal("Wrong username or password.", ApplicationStrings.LOGIN_FORM_INVALID_CREDENTIALS_MESSAGE);
+            Assert.Equal(new[] { "Alice Admin/alice/alice123", "Bob Builder/bob/bob123" },
+                users.ConvertAll(user => user.Name + "/" + user.UserName + "/" + user.Password));
+            MainForm form = new MainForm(users);
+            Assert.Equal("QuariVik - Logged out", form.Text);
+            Assert.Equal(6, form.navPanel.Nodes.Count);
+            Assert.Equal("About", form.navPanel.Nodes[5].Text);
+        }
+    }
+}
