@@ -11,6 +11,11 @@ namespace QuariVik
         private readonly List<UserDetails> users;
         internal readonly TreeView navPanel = new TreeView { Dock = DockStyle.Left };
 
+        /// <summary>
+        /// The user logged in through the login form, or null
+        /// </summary>
+        internal UserDetails LoggedInUser { get; private set; }
+
         internal MainForm(List<UserDetails> users)
         {
             this.users = users;
@@ -24,12 +29,36 @@ namespace QuariVik
             }
 
             Button loginButton = new Button { Text = ApplicationStrings.MAIN_FORM_LOGIN_TEXT, AutoSize = true };
+            loginButton.Click += (sender, e) => ShowLoginForm();
             FlowLayoutPanel content = new FlowLayoutPanel { Dock = DockStyle.Fill, FlowDirection = FlowDirection.TopDown };
             content.Controls.Add(new Label { Text = ApplicationStrings.MAIN_FORM_ABOUT_LABEL, AutoSize = true });
             content.Controls.Add(new Label { Text = ApplicationStrings.MAIN_FORM_ABOUT_CONTENT, AutoSize = true });
             content.Controls.Add(loginButton);
             Controls.Add(content);
             Controls.Add(navPanel);
+        }
+
+        /// <summary>
+        /// Opens the login form and, after a good login, shows the user in the caption
+        /// </summary>
+        private void ShowLoginForm()
+        {
+            using (LoginForm loginForm = new LoginForm(users))
+            {
+                if (loginForm.ShowDialog(this) == DialogResult.OK)
+                {
+                    LogIn(loginForm.User);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Keeps the user as the logged-in user and shows it in the caption
+        /// </summary>
+        internal void LogIn(UserDetails user)
+        {
+            LoggedInUser = user;
+            Text = ApplicationStrings.APP_NAME + ApplicationStrings.MAIN_FORM_LOGGED_IN_TEXT + user.Name;
         }
     }
 }

@@ -22,5 +22,25 @@ namespace QuariVik
             Assert.Equal(6, form.navPanel.Nodes.Count);
             Assert.Equal("About", form.navPanel.Nodes[5].Text);
         }
+
+        [Fact]
+        public void LoginFindsTheUserAndShowsItOnTheMainForm()
+        {
+            ConfigurationLoader.LoadApplicationStrings();
+            List<UserDetails> users = ConfigurationLoader.LoadApplicationUsers();
+            LoginForm loginForm = new LoginForm(users);
+            loginForm.usernameBox.Text = "bob";
+            loginForm.passwordBox.Text = "alice123";
+            loginForm.LogIn();
+            Assert.Null(loginForm.User);
+            Assert.Equal("Wrong username or password.", loginForm.messageLabel.Text);
+
+            loginForm.passwordBox.Text = "bob123";
+            loginForm.LogIn();
+            Assert.Same(users[1], loginForm.User);
+            MainForm mainForm = new MainForm(users);
+            mainForm.LogIn(loginForm.User);
+            Assert.Equal("QuariVik - Logged in as Bob Builder", mainForm.Text);
+        }
     }
 }
