@@ -80,6 +80,25 @@ namespace QuariVik
         }
 
         /// <summary>
+        /// Saves the user's password into its element of the applicationUsers section of the exe config file
+        /// </summary>
+        internal static void SaveUserPassword(UserDetails user)
+        {
+            Configuration appConfig = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
+            ApplicationUsers appSection = (ApplicationUsers)appConfig.GetSection(ApplicationUsers.SectionName);
+
+            foreach (UserConfigElement element in appSection.Users)
+            {
+                if (element.Name == user.Name)
+                {
+                    element.Password = user.Password;
+                }
+            }
+
+            appConfig.Save();
+        }
+
+        /// <summary>
         /// Loads the application's icon using the ICON path from config
         /// </summary>
         /// <returns>Application Icon or null if not found</returns>

@@ -4,12 +4,13 @@ using System.Windows.Forms;
 namespace QuariVik
 {
     /// <summary>
-    /// Main window: navigation panel, about texts and login button
+    /// Main window: navigation panel, about texts, login and change-password buttons
     /// </summary>
     internal class MainForm : Form
     {
         private readonly List<UserDetails> users;
         internal readonly TreeView navPanel = new TreeView { Dock = DockStyle.Left };
+        internal readonly Button changePasswordButton = new Button { Text = ApplicationStrings.CHANGE_PASSWORD_FORM_TITLE, AutoSize = true, Enabled = false };
 
         /// <summary>
         /// The user logged in through the login form, or null
@@ -34,6 +35,8 @@ namespace QuariVik
             content.Controls.Add(new Label { Text = ApplicationStrings.MAIN_FORM_ABOUT_LABEL, AutoSize = true });
             content.Controls.Add(new Label { Text = ApplicationStrings.MAIN_FORM_ABOUT_CONTENT, AutoSize = true });
             content.Controls.Add(loginButton);
+            changePasswordButton.Click += (sender, e) => new ChangePasswordForm(LoggedInUser).ShowDialog(this);
+            content.Controls.Add(changePasswordButton);
             Controls.Add(content);
             Controls.Add(navPanel);
         }
@@ -58,6 +61,7 @@ namespace QuariVik
         internal void LogIn(UserDetails user)
         {
             LoggedInUser = user;
+            changePasswordButton.Enabled = true;
             Text = ApplicationStrings.APP_NAME + ApplicationStrings.MAIN_FORM_LOGGED_IN_TEXT + user.Name;
         }
     }

@@ -14,6 +14,10 @@ namespace QuariVik
         public string Username => (string)base["username"];
 
         [ConfigurationProperty("password")]
-        public string Password => (string)base["password"];
+        public string Password
+        {
+            get { return (string)base["password"]; }
+            set { base["password"] = value; }
+        }
     }
 }

@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
 using Xunit;
 
 namespace QuariVik
@@ -41,6 +43,36 @@ namespace QuariVik
             MainForm mainForm = new MainForm(users);
             mainForm.LogIn(loginForm.User);
             Assert.Equal("QuariVik - Logged in as Bob Builder", mainForm.Text);
+            Assert.True(mainForm.changePasswordButton.Enabled);
+        }
+
+        [Fact]
+        public void ChangePasswordSavesOnlyAGoodChange()
+        {
+            ConfigurationLoader.LoadApplicationStrings();
+            UserDetails alice = ConfigurationLoader.LoadApplicationUsers()[0];
+            string configFile = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile;
+            string savedConfig = File.ReadAllText(configFile);
+            ChangePasswordForm form = new ChangePasswordForm(alice);
+            form.currentPasswordBox.Text = "bob123";
+            form.newPasswordBox.Text = form.confirmNewPasswordBox.Text = "secret";
+            form.ChangePassword();
+            form.currentPasswordBox.Text = "alice123";
+            form.confirmNewPasswordBox.Text = "Secret";
+            form.ChangePassword();
+            Assert.Equal("Wrong current password or the new ones differ.", form.messageLabel.Text);
+            Assert.Equal(savedConfig, File.ReadAllText(configFile));
+
+            try
+            {
+                form.confirmNewPasswordBox.Text = "secret";
+                form.ChangePassword();
+                Assert.Contains("username=\"alice\" password=\"secret\"", File.ReadAllText(configFile));
+            }
+            finally
+            {
+                File.WriteAllText(configFile, savedConfig);
+            }
         }
     }
 }
