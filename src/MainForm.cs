@@ -35,7 +35,13 @@ namespace QuariVik
             content.Controls.Add(new Label { Text = ApplicationStrings.MAIN_FORM_ABOUT_LABEL, AutoSize = true });
             content.Controls.Add(new Label { Text = ApplicationStrings.MAIN_FORM_ABOUT_CONTENT, AutoSize = true });
             content.Controls.Add(loginButton);
-            changePasswordButton.Click += (sender, e) => new ChangePasswordForm(LoggedInUser).ShowDialog(this);
+            changePasswordButton.Click += (sender, e) =>
+            {
+                using (ChangePasswordForm changePasswordForm = new ChangePasswordForm(LoggedInUser))
+                {
+                    changePasswordForm.ShowDialog(this);
+                }
+            };
             content.Controls.Add(changePasswordButton);
             Controls.Add(content);
             Controls.Add(navPanel);
