@@ -38,7 +38,7 @@ namespace QuariVik
         #endregion
 
         #region Constants
-        private const string DEFAULT_STRING = "[NO VALUE DEFINED]";
+        internal const string DEFAULT_STRING = "[NO VALUE DEFINED]";
         #endregion
     }
 }

@@ -1,5 +1,6 @@
 using QuariVik;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.Configuration;
 using System.Drawing;
 
@@ -16,7 +17,7 @@ namespace QuariVik
         internal static void LoadApplicationStrings()
         {
             Configuration appConfig = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
-            System.Collections.Specialized.NameValueCollection appStrings = ConfigurationManager.GetSection(ApplicationStrings.SectionName) as System.Collections.Specialized.NameValueCollection;
+            System.Collections.Specialized.NameValueCollection appStrings = ConfigurationManager.GetSection(ApplicationStrings.SectionName) is NameValueCollection section ? new StringsWithDefaults(section) : null;
 
             if (appStrings != null) // If section wasn't found then we'll see DEFAULT_STRING in our ApplicationStrings fields
             {
@@ -113,6 +114,21 @@ namespace QuariVik
             } catch (System.IO.FileNotFoundException) { } // Fallback to default app icon
 
             return appIcon;
+        }
+
+        /// <summary>
+        /// The strings section, where an absent key reads as its default text
+        /// </summary>
+        private class StringsWithDefaults : NameValueCollection
+        {
+            internal StringsWithDefaults(NameValueCollection section) : base(section)
+            {
+            }
+
+            public override string Get(string name)
+            {
+                return base.Get(name) ?? (name == "icon" ? ApplicationStrings.ICON : ApplicationStrings.DEFAULT_STRING);
+            }
         }
     }
 }

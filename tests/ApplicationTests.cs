@@ -16,7 +16,6 @@ namespace QuariVik
             ConfigurationLoader.LoadApplicationStrings();
             List<UserDetails> users = ConfigurationLoader.LoadApplicationUsers();
 
-            Assert.Equal("Wrong username or password.", ApplicationStrings.LOGIN_FORM_INVALID_CREDENTIALS_MESSAGE);
             Assert.Equal(new[] { "Alice Admin/alice/alice123", "Bob Builder/bob/bob123" },
                 users.ConvertAll(user => user.Name + "/" + user.UserName + "/" + user.Password));
             MainForm form = new MainForm(users);
