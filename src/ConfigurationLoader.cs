@@ -1,4 +1,3 @@
-using QuariVik;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Configuration;
@@ -16,8 +15,7 @@ namespace QuariVik
         /// </summary>
         internal static void LoadApplicationStrings()
         {
-            Configuration appConfig = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
-            System.Collections.Specialized.NameValueCollection appStrings = ConfigurationManager.GetSection(ApplicationStrings.SectionName) is NameValueCollection section ? new StringsWithDefaults(section) : null;
+            NameValueCollection appStrings = ConfigurationManager.GetSection(ApplicationStrings.SectionName) is NameValueCollection section ? new StringsWithDefaults(section) : null;
 
             if (appStrings != null) // If section wasn't found then we'll see DEFAULT_STRING in our ApplicationStrings fields
             {
@@ -59,7 +57,6 @@ namespace QuariVik
         {
             List<UserDetails> users = new List<UserDetails>();
 
-            Configuration appConfig = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
             ApplicationUsers appSection = ConfigurationManager.GetSection(ApplicationUsers.SectionName) as ApplicationUsers;
 
             if (appSection != null)
