@@ -11,7 +11,7 @@ namespace QuariVik
     internal class ConfigurationLoader
     {
         /// <summary>
-        /// Load's configurable strings from the app's exe config file
+        /// Loads configurable strings from the app's exe config file
         /// </summary>
         internal static void LoadApplicationStrings()
         {
